@@ -77,7 +77,7 @@ namespace Bime
                 command.Parameters.AddWithValue("@Name", this.txtName.Text);
                 command.Parameters.AddWithValue("@takhasos", this.txtTakhasos.Text);
                 command.Parameters.AddWithValue("@Madrak", this.txtmadrak.Text);
-                // cmbCode's ValueMember is MahaleKar.code, so this stores the workplace code, not
+                // cmbCode's ValueMember is MahaleKar's code, so this stores the workplace code, not
                 // the displayed name.
                 command.Parameters.AddWithValue("@Code_mahaleKar", this.cmbCode.SelectedValue.ToString());
                 // Stores the item's display text, so the column holds the Persian label itself.
@@ -242,14 +242,14 @@ namespace Bime
             // 
             // cmbCode
             // 
-            this.cmbCode.DataSource = this.dsmk21;
-            this.cmbCode.DisplayMember = "MahaleKar.name_mahaleKar";
+            this.cmbCode.DataSource = this.dsmk21.Tables["MahaleKar"];
+            this.cmbCode.DisplayMember = "name_mahaleKar";
             this.cmbCode.FormattingEnabled = true;
             this.cmbCode.Location = new global::System.Drawing.Point(140, 248);
             this.cmbCode.Name = "cmbCode";
             this.cmbCode.Size = new global::System.Drawing.Size(122, 21);
             this.cmbCode.TabIndex = 27;
-            this.cmbCode.ValueMember = "MahaleKar.code";
+            this.cmbCode.ValueMember = "code";
             // 
             // dsmk21
             // 
