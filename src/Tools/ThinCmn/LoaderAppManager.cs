@@ -29,8 +29,9 @@ namespace Tools.Cmn
         public void Start(Application app)
         {
             string appBinPath = Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\')).FullName;
-            bool isRunningFromSharedPath = appBinPath.StartsWith(@"\\")
-                && GetDefaultServerList().Any(server => appBinPath.Substring(2).Split('\\')[0].Equals(server, StringComparison.OrdinalIgnoreCase));
+            string shareServer = appBinPath.StartsWith(@"\\") ? appBinPath.Substring(2).Split('\\')[0] : null;
+            bool isRunningFromSharedPath = shareServer != null
+                && GetDefaultServerList().Any(server => server.Equals(shareServer, StringComparison.OrdinalIgnoreCase));
             app.Run(GetApplicationStartPage(appBinPath, isRunningFromSharedPath));
         }
     }
