@@ -56,11 +56,12 @@ namespace Bime
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // Only the five text boxes are required, and a value of spaces counts as filled. The
-            // three combo boxes are not checked here.
+            // The five text boxes and the three combo boxes are required, and a value of spaces
+            // counts as filled.
             bool flag = (!(this.txtAdd.Text == "") && !(this.txtName.Text == "")) && !(this.txtTel.Text == "");
             flag = flag && !(this.txtmadrak.Text == "");
             flag = (flag && !(this.txtTakhasos.Text == "")) ? true : false;
+            flag = flag && (this.cmbCode.SelectedValue != null) && (this.cmbSex.SelectedItem != null) && (this.cmbEstekhdam.SelectedItem != null);
             if (!flag)
             {
                 MessageBox.Show("اطلاعات کامل نيست");
@@ -69,34 +70,36 @@ namespace Bime
             {
                 // Uses the same database as sqlConnection1, but the insert opens its own
                 // connection instead of sharing that one.
-                SqlConnection selectConnection = new SqlConnection("Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\Bime_Data.MDF;Integrated Security=True;User Instance=True");
-                SqlCommand command = new SqlCommand();
-                selectConnection.Open();
-                command.Connection = selectConnection;
-                command.CommandText = "  INSERT INTO Heyat_elmi   (Name, takhasos, Madrak, Code_mahaleKar, sex, Address, tel, vaziyat_Estekhdami)  VALUES (@Name, @takhasos, @Madrak, @Code_mahaleKar, @sex, @Address, @tel, @vaziyat_Estekhdami)";
-                command.Parameters.AddWithValue("@Name", this.txtName.Text);
-                command.Parameters.AddWithValue("@takhasos", this.txtTakhasos.Text);
-                command.Parameters.AddWithValue("@Madrak", this.txtmadrak.Text);
-                // cmbCode's ValueMember is MahaleKar's code, so this stores the workplace code, not
-                // the displayed name.
-                command.Parameters.AddWithValue("@Code_mahaleKar", this.cmbCode.SelectedValue.ToString());
-                // Stores the item's display text, so the column holds the Persian label itself.
-                command.Parameters.AddWithValue("@sex", this.cmbSex.SelectedItem.ToString());
-                command.Parameters.AddWithValue("@Address", this.txtAdd.Text);
-                command.Parameters.AddWithValue("@tel", this.txtTel.Text);
-                command.Parameters.AddWithValue("@vaziyat_Estekhdami", this.cmbEstekhdam.SelectedItem.ToString());
-                int num = command.ExecuteNonQuery();
-                selectConnection.Close();
-                // The success message appears only when at least one row was inserted.
-                flag = num > 0;
-                if (flag)
+                using (SqlConnection selectConnection = new SqlConnection("Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\Bime_Data.MDF;Integrated Security=True;User Instance=True"))
+                using (SqlCommand command = new SqlCommand())
                 {
-                    MessageBox.Show("اطلاعات با موفقيت ثبت شد");
+                    selectConnection.Open();
+                    command.Connection = selectConnection;
+                    command.CommandText = "  INSERT INTO Heyat_elmi   (Name, takhasos, Madrak, Code_mahaleKar, sex, Address, tel, vaziyat_Estekhdami)  VALUES (@Name, @takhasos, @Madrak, @Code_mahaleKar, @sex, @Address, @tel, @vaziyat_Estekhdami)";
+                    command.Parameters.AddWithValue("@Name", this.txtName.Text);
+                    command.Parameters.AddWithValue("@takhasos", this.txtTakhasos.Text);
+                    command.Parameters.AddWithValue("@Madrak", this.txtmadrak.Text);
+                    // cmbCode's ValueMember is MahaleKar's code, so this stores the workplace code, not
+                    // the displayed name.
+                    command.Parameters.AddWithValue("@Code_mahaleKar", this.cmbCode.SelectedValue.ToString());
+                    // Stores the item's display text, so the column holds the Persian label itself.
+                    command.Parameters.AddWithValue("@sex", this.cmbSex.SelectedItem.ToString());
+                    command.Parameters.AddWithValue("@Address", this.txtAdd.Text);
+                    command.Parameters.AddWithValue("@tel", this.txtTel.Text);
+                    command.Parameters.AddWithValue("@vaziyat_Estekhdami", this.cmbEstekhdam.SelectedItem.ToString());
+                    int num = command.ExecuteNonQuery();
+                    selectConnection.Close();
+                    // The success message appears only when at least one row was inserted.
+                    flag = num > 0;
+                    if (flag)
+                    {
+                        MessageBox.Show("اطلاعات با موفقيت ثبت شد");
+                    }
+                    // The form is cleared whether or not the insert added a row.
+                    this.txtTel.Text = this.txtName.Text = this.txtAdd.Text = this.txtmadrak.Text = this.txtTakhasos.Text = "";
+                    // An index of -1 leaves each combo box with no selection.
+                    this.cmbCode.SelectedIndex = this.cmbEstekhdam.SelectedIndex = this.cmbSex.SelectedIndex = -1;
                 }
-                // The form is cleared whether or not the insert added a row.
-                this.txtTel.Text = this.txtName.Text = this.txtAdd.Text = this.txtmadrak.Text = this.txtTakhasos.Text = "";
-                // An index of -1 leaves each combo box with no selection.
-                this.cmbCode.SelectedIndex = this.cmbEstekhdam.SelectedIndex = this.cmbSex.SelectedIndex = -1;
             }
         }
 

@@ -48,21 +48,30 @@ namespace Bime.Tests
             Assert.Equal("||||", textsAfterSave);
         }
 
-        [Fact]
-        public void EmptyTextBoxSavesNothing()
+        [Theory]
+        [InlineData("txtTel", "علی|حسابداری|لیسانس|تهران|")]
+        [InlineData("cmbSex", "علی|حسابداری|لیسانس|تهران|021")]
+        [InlineData("cmbCode", "علی|حسابداری|لیسانس|تهران|021")]
+        public void IncompleteFormSavesNothing(string leftEmpty, string textsExpected)
         {
             string textsAfterOK = null;
             ShowAddHeyat(form =>
             {
                 FillTextBoxes(form);
-                Find<TextBox>(form, "txtTel").Text = "";
+                Find<ComboBox>(form, "cmbSex").SelectedIndex = 1;
+                Find<ComboBox>(form, "cmbEstekhdam").SelectedIndex = 2;
+                Control empty = Find<Control>(form, leftEmpty);
+                if (empty is ComboBox combo)
+                    combo.SelectedIndex = -1;
+                else
+                    empty.Text = "";
                 Find<Button>(form, "btnOK").PerformClick();
                 textsAfterOK = TextBoxes(form);
                 Find<Button>(form, "btnExit").PerformClick();
             });
 
             Assert.Equal("0", Query("SELECT COUNT(*) FROM Heyat_elmi"));
-            Assert.Equal("علی|حسابداری|لیسانس|تهران|", textsAfterOK);
+            Assert.Equal(textsExpected, textsAfterOK);
         }
 
         private static readonly string[] TextBoxNames = { "txtName", "txtTakhasos", "txtmadrak", "txtAdd", "txtTel" };
