@@ -58,11 +58,11 @@ namespace Bime
         {
             // The five text boxes and the three combo boxes are required, and a value of spaces
             // counts as filled.
-            bool flag = (!(this.txtAdd.Text == "") && !(this.txtName.Text == "")) && !(this.txtTel.Text == "");
-            flag = flag && !(this.txtmadrak.Text == "");
-            flag = (flag && !(this.txtTakhasos.Text == "")) ? true : false;
-            flag = flag && (this.cmbCode.SelectedValue != null) && (this.cmbSex.SelectedItem != null) && (this.cmbEstekhdam.SelectedItem != null);
-            if (!flag)
+            bool isComplete = (!(this.txtAdd.Text == "") && !(this.txtName.Text == "")) && !(this.txtTel.Text == "");
+            isComplete = isComplete && !(this.txtmadrak.Text == "");
+            isComplete = isComplete && !(this.txtTakhasos.Text == "");
+            isComplete = isComplete && (this.cmbCode.SelectedValue != null) && (this.cmbSex.SelectedItem != null) && (this.cmbEstekhdam.SelectedItem != null);
+            if (!isComplete)
             {
                 MessageBox.Show("اطلاعات کامل نيست");
             }
@@ -70,11 +70,11 @@ namespace Bime
             {
                 // Uses the same database as sqlConnection1, but the insert opens its own
                 // connection instead of sharing that one.
-                using (SqlConnection selectConnection = new SqlConnection("Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\Bime_Data.MDF;Integrated Security=True;User Instance=True"))
+                using (SqlConnection insertConnection = new SqlConnection("Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\Bime_Data.MDF;Integrated Security=True;User Instance=True"))
                 using (SqlCommand command = new SqlCommand())
                 {
-                    selectConnection.Open();
-                    command.Connection = selectConnection;
+                    insertConnection.Open();
+                    command.Connection = insertConnection;
                     command.CommandText = "  INSERT INTO Heyat_elmi   (Name, takhasos, Madrak, Code_mahaleKar, sex, Address, tel, vaziyat_Estekhdami)  VALUES (@Name, @takhasos, @Madrak, @Code_mahaleKar, @sex, @Address, @tel, @vaziyat_Estekhdami)";
                     command.Parameters.AddWithValue("@Name", this.txtName.Text);
                     command.Parameters.AddWithValue("@takhasos", this.txtTakhasos.Text);
@@ -87,11 +87,10 @@ namespace Bime
                     command.Parameters.AddWithValue("@Address", this.txtAdd.Text);
                     command.Parameters.AddWithValue("@tel", this.txtTel.Text);
                     command.Parameters.AddWithValue("@vaziyat_Estekhdami", this.cmbEstekhdam.SelectedItem.ToString());
-                    int num = command.ExecuteNonQuery();
-                    selectConnection.Close();
+                    int rowsInserted = command.ExecuteNonQuery();
+                    insertConnection.Close();
                     // The success message appears only when at least one row was inserted.
-                    flag = num > 0;
-                    if (flag)
+                    if (rowsInserted > 0)
                     {
                         MessageBox.Show("اطلاعات با موفقيت ثبت شد");
                     }
