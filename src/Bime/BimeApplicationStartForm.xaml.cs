@@ -26,12 +26,12 @@ namespace Bime
         protected override void InvokeAppWPFStart(string binPath)
         {
             string assemblyFilePath = Path.Combine(binPath, "Common.WPF.exe");
-            Assembly agentAssembly = Assembly.LoadFrom(assemblyFilePath);
-            Type agentInitializerType = agentAssembly.GetType("Common.WPF.AppWPF", true);
-            MethodInfo agentStartInfo = agentInitializerType.GetMethod("Start");
+            Assembly appAssembly = Assembly.LoadFrom(assemblyFilePath);
+            Type appWPFType = appAssembly.GetType("Common.WPF.AppWPF", true);
+            MethodInfo startMethod = appWPFType.GetMethod("Start");
             // Start is invoked as a static method with no arguments; a missing method leaves
-            // agentStartInfo null and this call throws.
-            agentStartInfo.Invoke(null, null);
+            // startMethod null and this call throws.
+            startMethod.Invoke(null, null);
         }
 
     }
